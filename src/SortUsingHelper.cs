@@ -95,10 +95,10 @@ namespace SortUsing
             // Lines with equal width keep their original relative order because OrderBy is stable.
             foreach (var item in linesNew.OrderBy(t => t.Width))
             {
-                // AppendLine adds a trailing newline after the last line too, so the replaced text
-                // ends with one more line break than a selection without one.
                 strBuilder.AppendLine(item.Text);
             }
+            // The replacing text ends with a line break only where the selection did.
+            if (strBuilder.Length > 0 && !_selection.Text.EndsWith("\r\n")) strBuilder.Length -= Environment.NewLine.Length;
             _selection.Insert(strBuilder.ToString(),1);
         }
    /// <summary>

@@ -3,10 +3,12 @@ using Xunit;
 
 public class SortUsingHelperTests
 {
-    [Fact]
-    public void SortsSelectedLinesNarrowestFirstDroppingBlankOnes()
+    [Theory]
+    [InlineData("abc\r\na\r\n\r\nab\r\n", "a\nab\nabc\n")]
+    [InlineData("abc\r\na\r\n\r\nab", "a\nab\nabc")]
+    public void SortsSelectedLinesNarrowestFirstKeepingTheFinalLineBreak(string selection, string sorted)
     {
-        Assert.Equal("a\nab\nabc\n".Replace("\n", Environment.NewLine), Program.Click("abc\r\na\r\n\r\nab\r\n"));
+        Assert.Equal(sorted.Replace("\n", Environment.NewLine), Program.Click(selection));
     }
 
     [Fact]
