@@ -74,7 +74,8 @@ namespace SortUsing
             var _selection = _dte?.ActiveDocument?.Selection as EnvDTE.TextSelection;
             if (_selection == null) return;
             //获取当前一个编辑窗口的选取处 
-            var lines = _selection.Text.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+            var lineBreak = _selection.Text.Contains("\r\n") ? "\r\n" : "\n";
+            var lines = _selection.Text.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
 
             // The bitmap only supplies a Graphics context for measuring; its size does not limit
             // the measured width.
@@ -95,10 +96,10 @@ namespace SortUsing
             // Lines with equal width keep their original relative order because OrderBy is stable.
             foreach (var item in linesNew.OrderBy(t => t.Width))
             {
-                strBuilder.AppendLine(item.Text);
+                strBuilder.Append(item.Text).Append(lineBreak);
             }
-            // The replacing text ends with a line break only where the selection did.
-            if (strBuilder.Length > 0 && !_selection.Text.EndsWith("\r\n")) strBuilder.Length -= Environment.NewLine.Length;
+            // The replacing text uses the selection's line break and ends with one only where the selection did.
+            if (strBuilder.Length > 0 && !_selection.Text.EndsWith("\n")) strBuilder.Length -= lineBreak.Length;
             _selection.Insert(strBuilder.ToString(),1);
         }
    /// <summary>
