@@ -100,7 +100,7 @@ namespace SortUsing
             }
             // The replacing text uses the selection's line break and ends with one only where the selection did.
             if (strBuilder.Length > 0 && !_selection.Text.EndsWith("\n")) strBuilder.Length -= lineBreak.Length;
-            _selection.Insert(strBuilder.ToString(),1);
+            _selection.Insert(strBuilder.ToString(),(int)EnvDTE.vsInsertFlags.vsInsertFlagsCollapseToEnd);
         }
    /// <summary>
    /// Widths depend on this font; a different face or size can change the order of lines that
